@@ -1,0 +1,43 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+// The engine's state is static.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class MenuTests
+{
+    public MenuTests()
+    {
+        Scenes.Begin();
+    }
+
+    static GameObject Find(string name) => Engine.objects.Find(o => o.name == name);
+
+    [Fact]
+    public void PlayLoadsGame1()
+    {
+        Program.Play("Play");
+        Assert.Equal("Game1", SceneManager.GetActiveScene().name);
+        Assert.NotNull(GameObject.FindGameObjectWithTag("Player"));
+    }
+
+    [Fact]
+    public void ExitGameQuits()
+    {
+        Program.Play("ExitGame");
+        Assert.True(Application.quitting);
+    }
+
+    [Fact]
+    public void BackdropDriftsWithinMaxspeedAndWraps()
+    {
+        Transform menu = Find("Menu").transform, backdrop = Find("MenuBackGround").transform;
+        Program.Play("100");
+        Assert.InRange(menu.position.x, -2f, -1f);
+        Assert.InRange(backdrop.position.x, -10f, -8f);
+        Assert.InRange(Find("Menu").GetComponent<Rigidbody2D>().velocity.x, -1f, -0.9f);
+        Program.Play("800");
+        Assert.True(menu.position.x > -14 && menu.position.x < 16.5f && backdrop.position.x > -12);
+    }
+}
