@@ -42,6 +42,8 @@ public class PauseUI : MonoBehaviour
     }
     public void quit()
     {//เลิกpause เเล้วแล้วออกไปเลือกเมนู
+        pause = false;
+        Time.timeScale = 1;
         Application.LoadLevel("MainMenu");
     }
 }

@@ -17,6 +17,17 @@ public class GameTests
 
     static GameObject Find(string name) => Engine.objects.Find(o => o.name == name);
 
+    static string Shown(string name) => Find(name).GetComponent<UnityEngine.UI.Text>().text;
+
+    // Walks right until done, three hundred frames at most.
+    static void RightUntil(System.Func<bool> done)
+    {
+        for (int frame = 0; frame < 300 && !done(); frame++)
+        {
+            Program.Play("right");
+        }
+    }
+
     bool Anim(string name) => (bool)player.GetComponent<Animator>().values[name];
 
     [Fact]
@@ -105,5 +116,68 @@ public class GameTests
         Assert.InRange(least, 7f, 7.6f);
         Assert.InRange(most, 11.4f, 12f);
         Assert.True(turns >= 2);
+    }
+
+    [Fact]
+    public void PickupsRaiseTheirCountsOnce()
+    {
+        string seen = "";
+        RightUntil(() =>
+        {
+            seen += seen.EndsWith(Shown("Cherries") + Shown("Gems")) ? "" : " " + Shown("Cherries") + Shown("Gems");
+            return player.transform.position.x > 6;
+        });
+        Assert.Equal(" 00 10 20 21 22", seen);
+        Assert.Null(Engine.objects.Find(o => o.name == "Cherry" || o.name == "Gem"));
+    }
+
+    [Fact]
+    public void MissionShowsTargetsAndOpensThePathOnce()
+    {
+        Program.Play("left 75");
+        Assert.True(Find("MissionPanel").activeSelf);
+        Assert.Equal("0/2 0/2", Shown("GemTarget") + " " + Shown("CherryTarget"));
+        Program.Play("right 100");
+        Assert.False(Find("MissionPanel").activeSelf);
+        RightUntil(() => Shown("Gems") == "1");
+        Assert.Equal("2", Shown("Cherries"));
+        Assert.False(Find("Path").activeSelf);
+        RightUntil(() => Find("Path").activeSelf);
+        Assert.Equal("2", Shown("Gems"));
+        Assert.Null(Find("Mision"));
+    }
+
+    [Fact]
+    public void FallingBelowTheDropDies()
+    {
+        Program.Play("left 300");
+        Assert.True(player.transform.position.y < -9);
+        Assert.True(Find("DeathPanel").activeSelf);
+        Assert.Equal((0f, 1f), (body.gravityScale, Time.timeScale));
+    }
+
+    [Fact]
+    public void PauseStopsTimeAndItsButtonsWork()
+    {
+        Program.Play("right 60");
+        Program.Play("escape");
+        float x = player.transform.position.x;
+        Program.Play("right 20");
+        Assert.Equal((x, 0f, true), (player.transform.position.x, Time.timeScale, Find("PausePanel").activeSelf));
+        Program.Play("escape");
+        Assert.Equal((1f, false), (Time.timeScale, Find("PausePanel").activeSelf));
+        Program.Play("escape");
+        Program.Play("Resume");
+        Assert.Equal((1f, false), (Time.timeScale, Find("PausePanel").activeSelf));
+        Program.Play("escape");
+        Program.Play("restart");
+        Program.Play("1");
+        Assert.Equal(2, Engine.objects.FindAll(o => o.name == "Cherry").Count);
+        Assert.Equal("0", Shown("Cherries"));
+        Program.Play("escape");
+        Program.Play("quit");
+        Program.Play("50");
+        Assert.Equal("MainMenu", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+        Assert.True(Find("Menu").transform.position.x < -0.3f);
     }
 }
