@@ -51,9 +51,10 @@ public static class Program
         {
             Rigidbody2D body = o.GetComponent<Rigidbody2D>();
             Animator anim = o.GetComponent<Animator>();
-            if (o.GetComponent<Text>() != null)
+            Text text = o.GetComponent<Text>();
+            if (text != null)
             {
-                lines.Add(o.name + ": " + o.GetComponent<Text>().text);
+                lines.Add(o.name + ": " + text.text);
             }
             else if (Scenes.panels.Contains(o))
             {

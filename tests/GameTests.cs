@@ -15,7 +15,7 @@ public class GameTests
         body = player.GetComponent<Rigidbody2D>();
     }
 
-    static GameObject Find(string name) => Engine.objects.Find(o => o.name == name);
+    internal static GameObject Find(string name) => Engine.objects.Find(o => o.name == name);
 
     static string Shown(string name) => Find(name).GetComponent<UnityEngine.UI.Text>().text;
 

@@ -12,8 +12,6 @@ public class MenuTests
         Scenes.Begin();
     }
 
-    static GameObject Find(string name) => Engine.objects.Find(o => o.name == name);
-
     [Fact]
     public void PlayLoadsGame1()
     {
@@ -32,11 +30,11 @@ public class MenuTests
     [Fact]
     public void BackdropDriftsWithinMaxspeedAndWraps()
     {
-        Transform menu = Find("Menu").transform, backdrop = Find("MenuBackGround").transform;
+        Transform menu = GameTests.Find("Menu").transform, backdrop = GameTests.Find("MenuBackGround").transform;
         Program.Play("100");
         Assert.InRange(menu.position.x, -2f, -1f);
         Assert.InRange(backdrop.position.x, -10f, -8f);
-        Assert.InRange(Find("Menu").GetComponent<Rigidbody2D>().velocity.x, -1f, -0.9f);
+        Assert.InRange(GameTests.Find("Menu").GetComponent<Rigidbody2D>().velocity.x, -1f, -0.9f);
         Program.Play("800");
         Assert.True(menu.position.x > -14 && menu.position.x < 16.5f && backdrop.position.x > -12);
     }

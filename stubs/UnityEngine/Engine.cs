@@ -156,13 +156,17 @@ namespace UnityEngine
         static void Move(Rigidbody2D body, Collider2D box, List<Collider2D> colliders, int axis, float delta)
         {
             Shift(body.transform, axis, delta);
+            if (box == null)
+            {
+                return;
+            }
             foreach (Collider2D wall in colliders)
             {
-                if (box == null || wall.isTrigger || wall.GetComponent<Rigidbody2D>() != null || !Overlap(box.Bounds(), wall.Bounds()))
+                float[] a = box.Bounds(), b = wall.Bounds();
+                if (wall.isTrigger || wall.GetComponent<Rigidbody2D>() != null || !Overlap(a, b))
                 {
                     continue;
                 }
-                float[] a = box.Bounds(), b = wall.Bounds();
                 Shift(body.transform, axis, delta > 0 ? b[axis] - a[axis + 2] : b[axis + 2] - a[axis]);
                 body.velocity = axis == 0 ? new Vector2(0, body.velocity.y) : new Vector2(body.velocity.x, 0);
             }
