@@ -34,7 +34,7 @@ public class MenuTests
         Program.Play("100");
         Assert.InRange(menu.position.x, -2f, -1f);
         Assert.InRange(backdrop.position.x, -10f, -8f);
-        Assert.InRange(GameTests.Find("Menu").GetComponent<Rigidbody2D>().velocity.x, -1f, -0.9f);
+        Assert.InRange(menu.GetComponent<Rigidbody2D>().velocity.x, -1f, -0.9f);
         Program.Play("800");
         Assert.True(menu.position.x > -14 && menu.position.x < 16.5f && backdrop.position.x > -12);
     }

@@ -119,8 +119,9 @@ namespace UnityEngine
         static void Step()
         {
             float dt = Time.fixedDeltaTime;
-            List<Collider2D> colliders = objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider2D>()).ToList();
-            foreach (Rigidbody2D body in objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Rigidbody2D>()).Where(b => b != null))
+            List<GameObject> active = objects.Where(o => o.activeInHierarchy).ToList();
+            List<Collider2D> colliders = active.SelectMany(o => o.components.OfType<Collider2D>()).ToList();
+            foreach (Rigidbody2D body in active.Select(o => o.GetComponent<Rigidbody2D>()).Where(b => b != null))
             {
                 body.velocity = body.velocity + (body.force * (1 / body.mass) + new Vector2(0, -9.81f * body.gravityScale)) * dt;
                 body.force = new Vector2(0, 0);
