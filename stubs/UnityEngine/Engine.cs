@@ -121,13 +121,14 @@ namespace UnityEngine
             float dt = Time.fixedDeltaTime;
             List<GameObject> active = objects.Where(o => o.activeInHierarchy).ToList();
             List<Collider2D> colliders = active.SelectMany(o => o.components.OfType<Collider2D>()).ToList();
+            List<Collider2D> walls = colliders.Where(c => !c.isTrigger && c.GetComponent<Rigidbody2D>() == null).ToList();
             foreach (Rigidbody2D body in active.Select(o => o.GetComponent<Rigidbody2D>()).Where(b => b != null))
             {
                 body.velocity = body.velocity + (body.force * (1 / body.mass) + new Vector2(0, -9.81f * body.gravityScale)) * dt;
                 body.force = new Vector2(0, 0);
                 Collider2D box = body.gameObject.components.OfType<Collider2D>().FirstOrDefault(c => !c.isTrigger);
-                Move(body, box, colliders, 0, body.velocity.x * dt);
-                Move(body, box, colliders, 1, body.velocity.y * dt);
+                Move(body, box, walls, 0, body.velocity.x * dt);
+                Move(body, box, walls, 1, body.velocity.y * dt);
             }
 
             var now = new HashSet<(Collider2D, Collider2D)>();
@@ -153,18 +154,18 @@ namespace UnityEngine
         }
 
         // Moves a body along one axis (0 for x, 1 for y), then pushes its solid box back out of any
-        // solid box without a body and stops it on that axis.
-        static void Move(Rigidbody2D body, Collider2D box, List<Collider2D> colliders, int axis, float delta)
+        // wall (a solid box without a body) and stops it on that axis.
+        static void Move(Rigidbody2D body, Collider2D box, List<Collider2D> walls, int axis, float delta)
         {
             Shift(body.transform, axis, delta);
             if (box == null)
             {
                 return;
             }
-            foreach (Collider2D wall in colliders)
+            foreach (Collider2D wall in walls)
             {
                 float[] a = box.Bounds(), b = wall.Bounds();
-                if (wall.isTrigger || wall.GetComponent<Rigidbody2D>() != null || !Overlap(a, b))
+                if (!Overlap(a, b))
                 {
                     continue;
                 }
